@@ -8,6 +8,6 @@ public class ShowScoreGameOver : MonoBehaviour {
 
 		 // Read once in Start, so the text keeps the score the static held when this object
 		 // appeared.
-		 this.gameObject.GetComponent<Text>().text = ""+GameControllerDragonPlay.starScore;
+		 this.gameObject.GetComponent<Text>().text = ""+MonsterJumpGameController.WalkPoint;
 	}
 }
