@@ -53,7 +53,7 @@ public class BestScoreTextWink : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Has no caller here and is reached only by a message; once on, the blinking never stops.
+	/// Has no caller here; the game controller sets isActive itself. Once on, the blinking never stops.
 	/// </summary>
 	void SetActive()
 	{

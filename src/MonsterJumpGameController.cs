@@ -67,11 +67,10 @@ public class MonsterJumpGameController : MonoBehaviour {
 			// 333 steps.
 			LifePoint = LifePoint - StepLife;
 			
-			// isGameOver guard keeps Dead and SetGameOver from firing again while life stays at or
-			// below zero.
+			// Dead sends SetGameOver, as a death on an obstacle does; the isGameOver it sets keeps
+			// this from firing again while life stays at or below zero.
 			if(LifePoint <= 0 && isGameOver != true){
 				player.SendMessage("Dead");
-				SetGameOver();
 			}
 			
 			// fillAmount wants 0 to 1, so life 100 maps to a full heart.
@@ -134,6 +133,14 @@ public class MonsterJumpGameController : MonoBehaviour {
 		isGameOver = true;
 		
 		PlayingGame.SetActive(false);
+		
+		// Until the store page was opened, the rate prompt comes first and CloseRate shows the rest.
+		if(PlayerPrefs.GetInt("RateMe") != 1){
+			RateMe.SetActive(true);
+			RateMe.SendMessage("RunAnimationStart");
+			return;
+		}
+		
 		SetShowClipGem();
 		
 		//Instantiate GameOver UI
@@ -181,7 +188,8 @@ public class MonsterJumpGameController : MonoBehaviour {
 			
 			// The score is stored truncated to int; WalkPoint only grows by whole steps.
 			PlayerPrefs.SetInt ("BestScore", (int)WalkPoint);
-			ShowBestScore.SendMessage("SetActive");
+			// Set directly: the game-over panel is still hidden here, and a message would reach nothing.
+			ShowBestScore.GetComponent<BestScoreTextWink>().isActive = true;
 			ShowBestScore.text = "NEW BEST SCORE : " + PlayerPrefs.GetInt ("BestScore");
 		} else {
 			ShowBestScore.text = "BEST SCORE : " + PlayerPrefs.GetInt ("BestScore");
