@@ -5,18 +5,18 @@ using Xunit;
 public class GameOverTests {
 	[Fact]
 	public void TimeOutOrObstacleEndsTheGameOnceWithScoreBestAndGems() {
-		Host.Start(GameTests.Game, ("RateMe", 1), ("BestScore", 2), ("TotalGem", 5));
+		Host.Start(Host.Game, ("RateMe", 1), ("BestScore", 2), ("TotalGem", 5));
 		Host.Frames(1);
 		GameObject generator = GameObject.Find("BlockGenerator");
 		GameObject.Find("GameController").SendMessage("PlayerGetGem", 3);
-		GameTests.Jump(true);
-		GameTests.Jump();
+		Host.Jump(true);
+		Host.Jump();
 		Assert.Null(GameObject.Find("NewBestScore"));
-		GameTests.Jump();
+		Host.Jump();
 		EMOpenCloseMotion banner = GameObject.Find("NewBestScore").GetComponent<EMOpenCloseMotion>();
 		Assert.True(banner.isOpen);
 		banner.Close();
-		GameTests.Jump();
+		Host.Jump();
 		Assert.False(banner.isOpen);
 		Host.Frames(340);
 		Assert.Null(GameObject.Find("Player"));
@@ -33,10 +33,10 @@ public class GameOverTests {
 		Host.Frames(10);
 		Assert.NotEqual(first, best.color);
 
-		Host.Start(GameTests.Game, ("RateMe", 1), ("BestScore", 50));
+		Host.Start(Host.Game, ("RateMe", 1), ("BestScore", 50));
 		Host.Frames(1);
-		GameTests.Jump(true);
-		MonsterJumpObstacleModel hit = GameTests.JumpOntoObstacle();
+		Host.Jump(true);
+		MonsterJumpObstacleModel hit = Host.JumpOntoObstacle();
 		Assert.False(hit.model.activeSelf);
 		Assert.Null(GameObject.Find("Player"));
 		Assert.NotNull(GameObject.Find("DeadEffect(Clone)"));
@@ -52,7 +52,7 @@ public class GameOverTests {
 
 	[Fact]
 	public void RatePromptComesFirstUntilRatedAndGameOverButtonsWork() {
-		Host.Start(GameTests.Game);
+		Host.Start(Host.Game);
 		Host.Frames(1);
 		Host.Click("Player", "Dead");
 		Assert.True(Host.Logged("RateMe RunAnimationStart"));
@@ -85,7 +85,7 @@ public class GameOverTests {
 		Host.Frames(24);
 		Assert.Equal("MonsterJump_MainMenu", Application.loadedLevelName);
 
-		Host.Start(GameTests.Game, ("RateMe", 1));
+		Host.Start(Host.Game, ("RateMe", 1));
 		Host.Frames(1);
 		Host.Click("Player", "Dead");
 		Assert.Null(GameObject.Find("RateMe"));

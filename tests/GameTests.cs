@@ -4,27 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 public class GameTests {
-	public const string Game = "MonsterJump_GameScene";
-
-	public static MonsterJumpMove Player { get { return Host.Get<MonsterJumpMove>("Player"); } }
-
-	// Jumps to the next row's tile in that lane, or in the lane without an obstacle, and lands.
-	public static void Jump(bool? left = null) {
-		bool toLeft = left ?? Obstacle(Player.LeftTiles[1]) == null;
-		Engine.Press(toLeft ? KeyCode.LeftArrow : KeyCode.RightArrow);
-		Host.Frames(8);
-	}
-
-	static MonsterJumpObstacleModel Obstacle(GameObject tile) { return tile.GetComponent<MonsterJumpObstacleModel>(); }
-
-	// Jumps along safe tiles to the first row with an obstacle, then onto the obstacle.
-	public static MonsterJumpObstacleModel JumpOntoObstacle() {
-		while (Obstacle(Player.LeftTiles[1]) == null && Obstacle(Player.RightTiles[1]) == null) Jump();
-		bool left = Obstacle(Player.LeftTiles[1]) != null;
-		MonsterJumpObstacleModel hit = Obstacle(left ? Player.LeftTiles[1] : Player.RightTiles[1]);
-		Jump(left);
-		return hit;
-	}
+	const string Game = Host.Game;
 
 	[Fact]
 	public void KeysStartThePlayerWhoJumpsScoresRefillsLifeAndTurnsOnTheLaidPath() {
@@ -32,23 +12,23 @@ public class GameTests {
 		Host.Frames(30);
 		Image heart = Host.Get<Image>("HeartImage");
 		Assert.Equal(1f, heart.fillAmount);
-		GameObject start = Player.LeftTiles[0], switchBlock = Player.LeftTiles[1];
-		Jump(true);
+		GameObject start = Host.Player.LeftTiles[0], switchBlock = Host.Player.LeftTiles[1];
+		Host.Jump(true);
 		Assert.Null(GameObject.Find("TapToPlay"));
-		Assert.Equal(switchBlock.transform.position.x, Player.transform.position.x);
-		Assert.Equal(switchBlock.transform.position.z, Player.transform.position.z);
+		Assert.Equal(switchBlock.transform.position.x, Host.Player.transform.position.x);
+		Assert.Equal(switchBlock.transform.position.z, Host.Player.transform.position.z);
 		Assert.Equal("1", Host.Text("WalkPoint"));
 		Assert.Equal(1 - 0.003f * 7, heart.fillAmount, 4);
 		Host.Frames(60);
 		Assert.True(start == null);
-		Jump();
+		Host.Jump();
 		Assert.Equal(1 - 0.003f * 75 + 0.05f, heart.fillAmount, 4);
 
 		MonsterJumpGameController.WalkPoint = 98;
-		for (int i = 0; i < 60 && Player.LeftTiles[0].name != "ToHorizontalBlock(Clone)"; i++) Jump();
-		Assert.Equal("ToHorizontalBlock(Clone)", Player.LeftTiles[0].name);
-		Assert.Equal(270, Player.transform.eulerAngles.y, 2);
-		Assert.True(Player.LeftTiles.Count > 15);
+		for (int i = 0; i < 60 && Host.Player.LeftTiles[0].name != "ToHorizontalBlock(Clone)"; i++) Host.Jump();
+		Assert.Equal("ToHorizontalBlock(Clone)", Host.Player.LeftTiles[0].name);
+		Assert.Equal(270, Host.Player.transform.eulerAngles.y, 2);
+		Assert.True(Host.Player.LeftTiles.Count > 15);
 		float life = heart.fillAmount;
 		Host.Frames(10);
 		Assert.Equal(life - 0.00325f * 10, heart.fillAmount, 4);
@@ -58,13 +38,13 @@ public class GameTests {
 	public void GemIsCountedWithItsTextAndSoundAndBankedAtGameOver() {
 		Host.Start(Game, ("RateMe", 1), ("TotalGem", 10));
 		Host.Frames(1);
-		Jump(true);
-		GameObject bridge = Player.LeftTiles[1], gem = Host.Get<MonsterJumpBlockGenerator>("BlockGenerator").Gem2;
+		Host.Jump(true);
+		GameObject bridge = Host.Player.LeftTiles[1], gem = Host.Get<MonsterJumpBlockGenerator>("BlockGenerator").Gem2;
 		Object.Instantiate(gem, bridge.transform.position + new Vector3(0, 0.702f, 0), gem.transform.rotation);
-		Jump(true);
+		Host.Jump(true);
 		Assert.NotNull(GameObject.Find("textGem2(Clone)"));
 		Assert.Null(GameObject.Find("Gem2(Clone)"));
-		Assert.True(Player.GemSound.isPlaying);
+		Assert.True(Host.Player.GemSound.isPlaying);
 		Assert.Equal(10, PlayerPrefs.GetInt("TotalGem"));
 		Host.Click("Player", "Dead");
 		Assert.Equal(12, PlayerPrefs.GetInt("TotalGem"));
@@ -75,15 +55,15 @@ public class GameTests {
 	public void SwitchShowsTheBridgesAndTheSwitchDeadBlockKills() {
 		Host.Start(Game, ("RateMe", 1));
 		Host.Frames(1);
-		GameObject[] bridges = { Player.LeftTiles[2], Player.RightTiles[2] };
+		GameObject[] bridges = { Host.Player.LeftTiles[2], Host.Player.RightTiles[2] };
 		Assert.False(bridges[0].activeSelf || bridges[1].activeSelf);
-		Jump(true);
+		Host.Jump(true);
 		Assert.Equal(1.36f, GameObject.Find("SwitchHead").transform.localPosition.z);
 		Assert.True(bridges[0].activeSelf && bridges[1].activeSelf);
 
 		Host.Start(Game, ("RateMe", 1));
 		Host.Frames(1);
-		Jump(false);
+		Host.Jump(false);
 		Assert.Null(GameObject.Find("Player"));
 		Assert.NotNull(GameObject.Find("GameOver"));
 	}
@@ -97,13 +77,13 @@ public class GameTests {
 		Assert.Equal(theme.theme3Wood.color, theme.mainWood.color);
 		Assert.Equal(theme.theme3Leaf.color, theme.mainLeaf.color);
 		Assert.Equal(theme.theme3Block.color, theme.mainBlock.color);
-		Assert.Equal("Monster3(Clone)", Player.GetComponent<MonsterJumpChangeModel>().Model.name);
+		Assert.Equal("Monster3(Clone)", Host.Player.GetComponent<MonsterJumpChangeModel>().Model.name);
 		var obstacles = Engine.Objects.Select(o => o.GetComponent<MonsterJumpObstacleModel>()).Where(o => o != null && o.gameObject.activeInHierarchy).ToList();
 		Assert.NotEmpty(obstacles);
 		Assert.All(obstacles, o => Assert.StartsWith("theme3Obstacle", o.model.name));
 
-		Jump(true);
-		Assert.False(JumpOntoObstacle().model.activeSelf);
+		Host.Jump(true);
+		Assert.False(Host.JumpOntoObstacle().model.activeSelf);
 	}
 
 	[Fact]

@@ -32,4 +32,26 @@ static class Host {
 	public static T Get<T>(string obj) { return GameObject.Find(obj).GetComponent<T>(); }
 	public static string Text(string obj) { return Get<Text>(obj).text; }
 	public static bool Logged(string line) { return Log.ToString().Contains(line); }
+
+	public const string Game = "MonsterJump_GameScene";
+
+	public static MonsterJumpMove Player { get { return Get<MonsterJumpMove>("Player"); } }
+
+	// Jumps to the next row's tile in that lane, or in the lane without an obstacle, and lands.
+	public static void Jump(bool? left = null) {
+		bool toLeft = left ?? Obstacle(Player.LeftTiles[1]) == null;
+		Engine.Press(toLeft ? KeyCode.LeftArrow : KeyCode.RightArrow);
+		Frames(8);
+	}
+
+	static MonsterJumpObstacleModel Obstacle(GameObject tile) { return tile.GetComponent<MonsterJumpObstacleModel>(); }
+
+	// Jumps along safe tiles to the first row with an obstacle, then onto the obstacle.
+	public static MonsterJumpObstacleModel JumpOntoObstacle() {
+		while (Obstacle(Player.LeftTiles[1]) == null && Obstacle(Player.RightTiles[1]) == null) Jump();
+		bool left = Obstacle(Player.LeftTiles[1]) != null;
+		MonsterJumpObstacleModel hit = Obstacle(left ? Player.LeftTiles[1] : Player.RightTiles[1]);
+		Jump(left);
+		return hit;
+	}
 }
