@@ -106,7 +106,7 @@ namespace UnityEngine {
 		public HeaderAttribute(string header) { }
 	}
 
-	public enum RigidbodyConstraints { None = 0, FreezePositionY = 4 }
+	public enum RigidbodyConstraints { FreezePositionY }
 
 	public class Rigidbody : Component {
 		public Vector3 velocity;
