@@ -100,9 +100,11 @@ namespace UnityEngine {
 
 		#region Objects
 
-		static List<MonoBehaviour> Live() {
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+		// The components of type T on those of the objects that are active.
+		static List<T> OnActive<T>(IEnumerable<GameObject> among) {
+			return among.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
 		}
+		static List<MonoBehaviour> Live() { return OnActive<MonoBehaviour>(objects); }
 		static bool Runs(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy; }
 		static void Each(string callback) {
 			foreach (var b in Live()) if (b.started && Runs(b)) Callback(b, callback);
@@ -126,7 +128,7 @@ namespace UnityEngine {
 		}
 		internal static void Toggle(GameObject g, bool on) {
 			if (!g.activeInHierarchy) return;
-			foreach (var b in Tree(g).Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList()) {
+			foreach (var b in OnActive<MonoBehaviour>(Tree(g))) {
 				if (on) Wake(b);
 				else if (b.awake && b.enabled) Callback(b, "OnDisable");
 			}
@@ -250,7 +252,7 @@ namespace UnityEngine {
 		}
 
 		static void Contacts() {
-			var all = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).ToList();
+			var all = OnActive<Collider>(objects);
 			var now = new HashSet<(Collider, Collider)>();
 			var entered = new List<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++) for (int j = i + 1; j < all.Count; j++) {
