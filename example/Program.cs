@@ -1,18 +1,32 @@
-// The host's part, which the engine's player does on a device: registers the scenes, loads
-// "Loading", then runs frames and gives input, one typed command a line, until the input ends or
-// the game quits.
+// The host's part, which the engine's player does on a device: registers the scenes, reads the saved
+// PlayerPrefs, loads "Loading", then runs frames and gives input, one typed command a line, until
+// the input ends or the game quits, and saves the PlayerPrefs again.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Program {
+	// The device's saved data, in the working folder: one key=value a line.
+	const string SavedPrefs = "PlayerPrefs.txt";
+
 	public static void Main() {
 		Scenes.Register();
+		if (File.Exists(SavedPrefs))
+			foreach (string saved in File.ReadAllLines(SavedPrefs)) {
+				string[] pair = saved.Split('=');
+				if (pair.Length == 2 && int.TryParse(pair[1], out int value)) PlayerPrefs.SetInt(pair[0].Trim(), value);
+				else Console.WriteLine(SavedPrefs + " takes key=value: " + saved);
+			}
 		Engine.Load("Loading");
 		string line;
 		while (!Engine.Quit && (line = Console.ReadLine()) != null) Command(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+		File.WriteAllLines(SavedPrefs, Saved());
 	}
+
+	static IEnumerable<string> Saved() { return Engine.Prefs.Select(p => p.Key + "=" + p.Value); }
 
 	static void Command(string[] words) {
 		if (words.Length == 0) return;
@@ -61,11 +75,12 @@ public static class Program {
 	}
 
 	static void Show(string word) {
-		Console.WriteLine("scene " + Application.loadedLevelName + ", skybox " + (RenderSettings.skybox == null ? "none" : RenderSettings.skybox.name) + ", fade " + GUI.color.a.ToString("0.00"));
+		bool fading = Engine.Objects.Any(o => o.activeInHierarchy && o.GetComponent<Fading>() is Fading f && f.enabled);
+		Console.WriteLine("scene " + Application.loadedLevelName + ", skybox " + (RenderSettings.skybox == null ? "none" : RenderSettings.skybox.name) + ", fade " + (fading ? GUI.color.a.ToString("0.00") : "none"));
 		foreach (var g in Engine.Objects.Where(o => o.activeInHierarchy && o.name.Contains(word))) {
 			Text text = g.GetComponent<Text>();
 			Console.WriteLine("  " + g.name + " " + g.transform.position + (text == null ? "" : " \"" + text.text + "\""));
 		}
-		Console.WriteLine("prefs " + string.Join(" ", Engine.Prefs.Select(p => p.Key + "=" + p.Value)));
+		Console.WriteLine("prefs " + string.Join(" ", Saved()));
 	}
 }

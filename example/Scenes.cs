@@ -46,11 +46,7 @@ public static class Scenes {
 		Fade(buttons);
 
 		GameObject monster = Obj("Monster", null, 0, 0.7f);
-		MonsterJumpMainMenu_MonsterMove move = monster.AddComponent<MonsterJumpMainMenu_MonsterMove>();
-		move.Tiles = new List<GameObject>();
-		for (int i = 0; i < 4; i++) move.Tiles.Add(Obj("Tile" + i, null, i));
-		move.delayTime = 0.5f;
-		monster.AddComponent<Rigidbody>();
+		Hops(monster, (0, 0), (0, 1), (0, 2), (1, 2), (2, 2));
 		ChangeModel(monster);
 
 		Label("BestScore").gameObject.AddComponent<ShowBestScore>();
@@ -58,7 +54,7 @@ public static class Scenes {
 		Ads();
 		Obj("ADS Button").AddComponent<MyIABButton>().clickSound = Sound("ClickSound");
 		Fill(Obj("Theme").AddComponent<MonsterJumpSetTheme>(), NewMaterial);
-		Label("TAP TO PLAY").gameObject.AddComponent<TextWink>().speed = 0.05f;
+		Label("TAP TO PLAY", null, true, "TAP TO PLAY").gameObject.AddComponent<TextWink>().speed = 0.05f;
 
 		RotateGameObject rotate = Obj("Decoration Rotate").AddComponent<RotateGameObject>();
 		rotate.direction = Vector3.up;
@@ -103,11 +99,12 @@ public static class Scenes {
 		select.NowSelected = Obj("NowSelected");
 		select.MyCamera = Obj("MyCamera");
 		select.MyCamera.AddComponent<Grayscale>();
-		select.PriceText = Label("PriceText");
-		select.GemText = Label("GemCostText");
+		select.PriceText = Label("PriceText", select.BuyMoneyCharacter);
+		select.GemText = Label("GemCostText", select.BuyGemCharacter);
 		select.BuySuccessEffect = Obj("BuySuccessEffect", null, 0, 0, 0, false);
 		select.ObstaclesBlock = new[] { ObstacleBlock("Obstacle1", null, -2), ObstacleBlock("Obstacle2", null, 2) };
 		select.Monster = Obj("Monster", null, 0, 0.7f);
+		Hops(select.Monster, (0, 0), (0, 1), (0, 2), (0, 3));
 		ChangeModel(select.Monster);
 		select.prices = new[] { 0, 0.99f, 0.99f, 0.99f, 0.99f, 1.99f, 1.99f, 1.99f, 2.99f, 2.99f, 2.99f, 3.99f };
 		select.BuySuccessSound = Sound("BuySuccessSound");
@@ -134,7 +131,7 @@ public static class Scenes {
 		game.PlayingGame = Obj("PlayingGame");
 		game.HeartImage = Obj("HeartImage", game.PlayingGame);
 		game.HeartImage.AddComponent<Image>();
-		game.ShowWalkPoint = Label("WalkPoint", game.PlayingGame);
+		game.ShowWalkPoint = Label("WalkPoint", game.PlayingGame, true, "0");
 		game.GameOver = Panel("GameOver");
 		game.ShowNowScore = Label("NowScore", game.GameOver);
 		game.ShowBestScore = Label("BestScore", game.GameOver);
@@ -145,7 +142,7 @@ public static class Scenes {
 		Label("Score", game.GameOver).gameObject.AddComponent<ShowScoreGameOver>();
 		Label("Best", game.GameOver).gameObject.AddComponent<ShowBestScoreGameOver>();
 		game.RateMe = Panel("RateMe");
-		game.ShowGetNewBestScore = Label("NewBestScore", null, false);
+		game.ShowGetNewBestScore = Label("NewBestScore", null, false, "NEW BEST SCORE");
 		game.ShowGetNewBestScore.gameObject.AddComponent<EMOpenCloseMotion>();
 		game.ClipGetGem = Obj("ClipGetGem");
 		MonsterJumpClipGetGem clip = game.ClipGetGem.AddComponent<MonsterJumpClipGetGem>();
@@ -305,7 +302,11 @@ public static class Scenes {
 
 	static AudioSource Sound(string name) { return Obj(name).AddComponent<AudioSource>(); }
 
-	static Text Label(string name, GameObject parent = null, bool active = true) { return Obj(name, parent, 0, 0, 0, active).AddComponent<Text>(); }
+	static Text Label(string name, GameObject parent = null, bool active = true, string text = null) {
+		Text label = Obj(name, parent, 0, 0, 0, active).AddComponent<Text>();
+		label.text = text;
+		return label;
+	}
 
 	static GameObject Panel(string name) {
 		GameObject panel = Obj(name, null, 0, 0, 0, false);
@@ -326,6 +327,14 @@ public static class Scenes {
 		Obj("Admob").AddComponent<AdmobBanner>();
 		Obj("AdmobInterstitial").AddComponent<AdmobInterstitial>();
 		Obj("ChartBoostInterstitial").AddComponent<ChartboostInterstitial>();
+	}
+
+	// The menu creature's path: a tile at each (x, z), the first where it stands.
+	static void Hops(GameObject monster, params (float, float)[] tiles) {
+		MonsterJumpMainMenu_MonsterMove move = monster.AddComponent<MonsterJumpMainMenu_MonsterMove>();
+		move.Tiles = tiles.Select((t, i) => Obj("Tile" + i, null, t.Item1, 0, t.Item2)).ToList();
+		move.delayTime = 0.5f;
+		monster.AddComponent<Rigidbody>();
 	}
 
 	static void ChangeModel(GameObject owner) {

@@ -159,6 +159,8 @@ namespace UnityEngine {
 			pendingLevel = null;
 			foreach (var g in objects.Where(o => o.transform.parent == null && !o.kept).ToList()) DestroyNow(g);
 			Application.loadedLevelName = name;
+			// Render settings belong to a scene: the new one sets its own.
+			RenderSettings.skybox = null;
 			loading = true;
 			scenes[name]();
 			loading = false;

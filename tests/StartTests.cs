@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using OnePF;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
@@ -73,10 +75,12 @@ public class StartTests {
 		Assert.Matches("^theme[1-4]Sky$", sky);
 		Assert.Equal(sky.Replace("Sky", "Block"), Host.Get<MonsterJumpSetTheme>("Theme").mainBlock.mainTexture.name);
 
-		Host.Frames(14);
-		Assert.Equal(0f, GameObject.Find("Monster").transform.position.x);
-		Host.Frames(6);
-		Assert.Equal(new Vector3(1, 0.7f, 0), GameObject.Find("Monster").transform.position);
+		Transform monster = GameObject.Find("Monster").transform;
+		Host.Frames(20);
+		Assert.Equal(new Vector3(0, 0.7f, 1), monster.position);
+		Host.Frames(79);
+		Assert.Equal(new Vector3(2, 0.7f, 2), monster.position);
+		Assert.Equal(270, monster.eulerAngles.y, 1);
 
 		Host.Click("ButtonController", "MainMenu_ShowAchievements");
 		Host.Click("ButtonController", "MainMenu_ShowLeaderBoard");
@@ -147,7 +151,8 @@ public class StartTests {
 		Host.Frames(1);
 		var select = Host.Get<MonsterJumpSelect_GameController>("GameController");
 		Host.Click("ButtonController", "BackSelection");
-		Host.Frames(1);
+		Host.Frames(19);
+		Assert.Equal(new Vector3(0, 0.7f, 1), select.Monster.transform.position);
 		Assert.Equal(11, MonsterJumpSelect_GameController.nowIndexMonster);
 		Assert.Equal("3.99$", Host.Text("PriceText"));
 		Assert.Equal("800 GEMS", Host.Text("GemCostText"));
@@ -193,6 +198,31 @@ public class StartTests {
 		Assert.Equal(1, PlayerPrefs.GetInt("Monster2"));
 		Assert.Equal(2, PlayerPrefs.GetInt("NowMonster"));
 		Assert.Null(GameObject.Find("BuyMoneyCharacter"));
+	}
+
+	[Fact]
+	public void SavedProgressCarriesOverToTheNextRun() {
+		static void Run(string commands, params (string, int)[] prefs) {
+			Host.Start(null, prefs);
+			Console.SetIn(new StringReader(commands));
+			Program.Main();
+		}
+		string home = Environment.CurrentDirectory;
+		Environment.CurrentDirectory = Directory.CreateTempSubdirectory().FullName;
+		try {
+			Run("", ("BestScore", 3), ("TotalGem", 20));
+			Run("frames 62\nshow BestScore\nclick ButtonController BuyScene\nframes 30\nshow GemText\n");
+			Assert.True(Host.Logged("\"BEST SCORE : 3\""));
+			Assert.True(Host.Logged("\"x 20\""));
+
+			File.WriteAllText("PlayerPrefs.txt", "TotalGem=500\n");
+			Run("frames 62\nshow Notification\nclick ButtonController BuyScene\nframes 30\nclick ButtonController NextSelection\nclick ButtonController BuyGemCharacter\n");
+			Assert.True(Host.Logged("  Notification ("));
+			Assert.Contains("Monster1=1", File.ReadAllLines("PlayerPrefs.txt"));
+		} finally {
+			Directory.Delete(Environment.CurrentDirectory, true);
+			Environment.CurrentDirectory = home;
+		}
 	}
 
 	[Fact]
