@@ -6,7 +6,7 @@ using UnityEngine;
 public class BGSoundController : MonoBehaviour {
 
     public string staticWord;
-    string[] dontDestroyInScene;
+    string[] dontDestroyInScene = new string[0];
 	void Start ()
     {
         // The first instance claims the name BGSoundPlay; later copies destroy themselves.
@@ -17,8 +17,8 @@ public class BGSoundController : MonoBehaviour {
         else
         {
             Destroy(gameObject);
+            return;
         }
-        // Still reached after Destroy, since Destroy takes effect at frame end.
         DontDestroyOnLoad(gameObject);
         gameObject.GetComponent<AudioSource>().Play();
     }
@@ -30,8 +30,8 @@ public class BGSoundController : MonoBehaviour {
             return;
         }
         bool tempIsContain = false;
-        // dontDestroyInScene is filled only for the MainMenu word; any other value leaves it null
-        // and the loop fails.
+        // dontDestroyInScene is filled only for the MainMenu word; any other value keeps it empty,
+        // so no scene keeps the music.
         if (staticWord == "MainMenu")
         {
             dontDestroyInScene = StaticWord.mainMenu;

@@ -224,16 +224,13 @@ public class MonsterJumpBlockGenerator : MonoBehaviour {
 					GameObject newBlock1 = (GameObject)Instantiate(NormalBlock, this.transform.position+new Vector3(0,0,1.02f), NormalBlock.transform.rotation);
 					GameObject newBlock2 = (GameObject)Instantiate(NormalBlock, this.transform.position, NormalBlock.transform.rotation);
 					
-					// This row has no obstacle, and it gets two gem checks per tile.
+					// This row has no obstacle, and it gets one gem check per tile.
 					GenerateGem(newBlock1);
 					GenerateGem(newBlock2);
 					
 					Player.SendMessage("AddLeftTile",newBlock1);
 				    Player.SendMessage("AddRightTile",newBlock2);
 				    this.transform.position += new Vector3(-1.02f,0,0); 
-					
-					GenerateGem(newBlock1);
-					GenerateGem(newBlock2);
 					
 					// Both tiles share one count, so if the count matches the best score, markers
 					// appear on both lanes.

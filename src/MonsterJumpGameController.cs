@@ -58,8 +58,12 @@ public class MonsterJumpGameController : MonoBehaviour {
 	 	SetInitial();
 	}
 	
-	void FixedUpdate () {
+	// Key-down holds for one frame, so Escape is read once a frame here and not per physics step.
+	void Update () {
 		CheckQuitGame();
+	}
+	
+	void FixedUpdate () {
 		CheckTapToStart();
 		
 		if(isActivePlayer){
