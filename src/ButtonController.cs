@@ -24,11 +24,11 @@ public class ButtonController : MonoBehaviour
     {
         Application.OpenURL("market://details?id=com.example.springninja");
     }
-    IEnumerator LoadScene(string temp)
+    IEnumerator LoadScene(string sceneName)
     {
         clickSound.Play();
         // 0.7 seconds lets the click sound play before the scene changes.
         yield return new WaitForSeconds (0.7f);
-        Application.LoadLevel(temp);
+        Application.LoadLevel(sceneName);
     }
 }

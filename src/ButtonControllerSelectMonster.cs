@@ -45,11 +45,11 @@ public class ButtonControllerSelectMonster : MonoBehaviour {
     /// Waits for the fade length from Fading before loading, so a Fading component must be on this
     /// object.
     /// </summary>
-    IEnumerator LoadScene(string temp)
+    IEnumerator LoadScene(string sceneName)
     {
         float waitTime = gameObject.GetComponent<Fading>().BeginFade(1);
         yield return new WaitForSeconds ( waitTime );
-        Application.LoadLevel(temp);
+        Application.LoadLevel(sceneName);
     }
     public void BuyMonster()
     {

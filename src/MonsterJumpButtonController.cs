@@ -114,7 +114,7 @@ public class MonsterJumpButtonController : MonoBehaviour {
 	
 	
 	
-	IEnumerator LoadScene(string temp)
+	IEnumerator LoadScene(string sceneName)
 	{
 		
 		
@@ -124,7 +124,7 @@ public class MonsterJumpButtonController : MonoBehaviour {
 		yield return new WaitForSeconds(waitTime);
 		
 		
-			Application.LoadLevel(temp);
+			Application.LoadLevel(sceneName);
 		
 	}
 }

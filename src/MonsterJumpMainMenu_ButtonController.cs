@@ -50,7 +50,7 @@ public class MonsterJumpMainMenu_ButtonController : MonoBehaviour {
 	/// <summary>
 	/// Needs a Fading component on this same object; the scene changes only after the fade delay.
 	/// </summary>
-	IEnumerator LoadScene(string temp)
+	IEnumerator LoadScene(string sceneName)
 	{
 		
 		float waitTime = this.gameObject.GetComponent<Fading>().BeginFade(1);
@@ -58,6 +58,6 @@ public class MonsterJumpMainMenu_ButtonController : MonoBehaviour {
 		
 		yield return new WaitForSeconds(waitTime);
 		
-		Application.LoadLevel(temp);
+		Application.LoadLevel(sceneName);
 	}
 }

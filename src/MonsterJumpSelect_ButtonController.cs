@@ -17,10 +17,10 @@ public class MonsterJumpSelect_ButtonController : MonoBehaviour {
 	/// <summary>
 	/// Waits for the fade-out length returned by Fading before loading the scene.
 	/// </summary>
-	IEnumerator LoadScene(string temp){
+	IEnumerator LoadScene(string sceneName){
 		float waitTime = this.gameObject.GetComponent<Fading>().BeginFade(1);
 		yield return new WaitForSeconds(waitTime);
-		Application.LoadLevel (temp);
+		Application.LoadLevel (sceneName);
 	}
 	
 	public void NextSelection(){
