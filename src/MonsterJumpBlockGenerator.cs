@@ -49,7 +49,7 @@ public class MonsterJumpBlockGenerator : MonoBehaviour {
 	}
 	
 	
-	void GenerateGem(GameObject temp)
+	void GenerateGem(GameObject block)
 	{
 		
 		// Each call gives a 3% chance of a gem at the current gem level.
@@ -60,19 +60,19 @@ public class MonsterJumpBlockGenerator : MonoBehaviour {
 			if(levelGem == 1)
 			{
 				// Gems are parented to their tile so they go away along with it.
-				GameObject tempGem = (GameObject)Instantiate(Gem1, temp.transform.position+new Vector3(0,0.702f,0), Gem1.transform.rotation);
+				GameObject tempGem = (GameObject)Instantiate(Gem1, block.transform.position+new Vector3(0,0.702f,0), Gem1.transform.rotation);
 				
-				tempGem.transform.parent = temp.transform;
+				tempGem.transform.parent = block.transform;
 			}else if(levelGem == 2)
 			{
-				GameObject tempGem = (GameObject)Instantiate(Gem2, temp.transform.position+new Vector3(0,0.702f,0), Gem2.transform.rotation);
+				GameObject tempGem = (GameObject)Instantiate(Gem2, block.transform.position+new Vector3(0,0.702f,0), Gem2.transform.rotation);
 				
-				tempGem.transform.parent = temp.transform;
+				tempGem.transform.parent = block.transform;
 			}else if(levelGem == 3)
 			{
-				GameObject tempGem = (GameObject)Instantiate(Gem3, temp.transform.position+new Vector3(0,0.702f,0), Gem3.transform.rotation);
+				GameObject tempGem = (GameObject)Instantiate(Gem3, block.transform.position+new Vector3(0,0.702f,0), Gem3.transform.rotation);
 				
-				tempGem.transform.parent = temp.transform;
+				tempGem.transform.parent = block.transform;
 			}
 		}
 		
@@ -95,7 +95,7 @@ public class MonsterJumpBlockGenerator : MonoBehaviour {
 	}
 	
 	
-	void CreatBestScoreBlock(GameObject temp)
+	void CreatBestScoreBlock(GameObject block)
 	{
 		
 		if(BestWalkPoint != 0)
@@ -103,9 +103,9 @@ public class MonsterJumpBlockGenerator : MonoBehaviour {
 			// The marker appears only on the block whose count exactly equals the best score.
 			if(countBlock == BestWalkPoint)
 			{
-				GameObject tempBestScoreBlock = (GameObject)Instantiate(BestScoreBlock, temp.transform.position+new Vector3(0,0.38f,0), BestScoreBlock.transform.rotation);
+				GameObject tempBestScoreBlock = (GameObject)Instantiate(BestScoreBlock, block.transform.position+new Vector3(0,0.38f,0), BestScoreBlock.transform.rotation);
 				
-				tempBestScoreBlock.transform.parent = temp.transform;
+				tempBestScoreBlock.transform.parent = block.transform;
 			}
 		}
 	}

@@ -18,14 +18,14 @@ public class MonsterJumpChangeModel : MonoBehaviour {
 	
 	void SetModel(int tempIndex)
 	{
-		GameObject temp = (GameObject)Instantiate(Monsters[tempIndex], Model.transform.position, Model.transform.rotation);
+		GameObject newModel = (GameObject)Instantiate(Monsters[tempIndex], Model.transform.position, Model.transform.rotation);
 		
-		temp.transform.parent = this.gameObject.transform;
+		newModel.transform.parent = this.gameObject.transform;
 		
 		// The placeholder is destroyed and the new instance takes its place, so another SetModel
 		// call swaps the model again.
 		Destroy(Model.gameObject);
 		
-		Model = temp;
+		Model = newModel;
 	}
 }

@@ -97,12 +97,12 @@ public class MonsterJumpMove : MonoBehaviour {
 		GameController.SendMessage ("TapToMove");
 	}
 	
-	void AddLeftTile(GameObject temp){
-		LeftTiles.Add (temp);
+	void AddLeftTile(GameObject tile){
+		LeftTiles.Add (tile);
 	}
 	
-	void AddRightTile(GameObject temp){
-		RightTiles.Add (temp);
+	void AddRightTile(GameObject tile){
+		RightTiles.Add (tile);
 	}
 	#endregion
 	

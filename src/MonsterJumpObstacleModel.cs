@@ -51,69 +51,69 @@ public class MonsterJumpObstacleModel : MonoBehaviour {
 	void SetModelObstacle(int theme){
 		int random = Random.Range (0, 10);
 		
-		// An out-of-range theme leaves dummy null, so the parenting below throws.
-		GameObject dummy = null;
+		// An out-of-range theme leaves newModel null, so the parenting below throws.
+		GameObject newModel = null;
 		if (random < 7) {
 			if (theme == 0) {
-				dummy = (GameObject)Instantiate(theme0Obstacle1, transform.position, theme0Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme0Obstacle1, transform.position, theme0Obstacle1.transform.rotation);
 			} else if (theme == 1) {
-				dummy = (GameObject)Instantiate(theme1Obstacle1, transform.position, theme1Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme1Obstacle1, transform.position, theme1Obstacle1.transform.rotation);
 			} else if (theme == 2) {
-				dummy = (GameObject)Instantiate(theme2Obstacle1, transform.position, theme2Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme2Obstacle1, transform.position, theme2Obstacle1.transform.rotation);
 			} else if (theme == 3) {
-				dummy = (GameObject)Instantiate(theme3Obstacle1, transform.position, theme3Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme3Obstacle1, transform.position, theme3Obstacle1.transform.rotation);
 			} else if (theme == 4) {
-				dummy = (GameObject)Instantiate(theme4Obstacle1, transform.position, theme4Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme4Obstacle1, transform.position, theme4Obstacle1.transform.rotation);
 			} else if (theme == 5) {
-				dummy = (GameObject)Instantiate(theme5Obstacle1, transform.position, theme5Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme5Obstacle1, transform.position, theme5Obstacle1.transform.rotation);
 			} else if (theme == 6) {
-				dummy = (GameObject)Instantiate(theme6Obstacle1, transform.position, theme6Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme6Obstacle1, transform.position, theme6Obstacle1.transform.rotation);
 			} else if (theme == 7) {
-				dummy = (GameObject)Instantiate(theme7Obstacle1, transform.position, theme7Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme7Obstacle1, transform.position, theme7Obstacle1.transform.rotation);
 			} else if (theme == 8) {
-				dummy = (GameObject)Instantiate(theme8Obstacle1, transform.position, theme8Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme8Obstacle1, transform.position, theme8Obstacle1.transform.rotation);
 			} else if (theme == 9) {
-				dummy = (GameObject)Instantiate(theme9Obstacle1, transform.position, theme9Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme9Obstacle1, transform.position, theme9Obstacle1.transform.rotation);
 			} else if (theme == 10) {
-				dummy = (GameObject)Instantiate(theme10Obstacle1, transform.position, theme10Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme10Obstacle1, transform.position, theme10Obstacle1.transform.rotation);
 			} else if (theme == 11) {
-				dummy = (GameObject)Instantiate(theme11Obstacle1, transform.position, theme11Obstacle1.transform.rotation);
+				newModel = (GameObject)Instantiate(theme11Obstacle1, transform.position, theme11Obstacle1.transform.rotation);
 			}
 		} else {
 			if (theme == 0) {
-				dummy = (GameObject)Instantiate(theme0Obstacle2, transform.position, theme0Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme0Obstacle2, transform.position, theme0Obstacle2.transform.rotation);
 			} else if (theme == 1) {
-				dummy = (GameObject)Instantiate(theme1Obstacle2, transform.position, theme1Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme1Obstacle2, transform.position, theme1Obstacle2.transform.rotation);
 			} else if (theme == 2) {
-				dummy = (GameObject)Instantiate(theme2Obstacle2, transform.position, theme2Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme2Obstacle2, transform.position, theme2Obstacle2.transform.rotation);
 			} else if (theme == 3) {
-				dummy = (GameObject)Instantiate(theme3Obstacle2, transform.position, theme3Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme3Obstacle2, transform.position, theme3Obstacle2.transform.rotation);
 			} else if (theme == 4) {
-				dummy = (GameObject)Instantiate(theme4Obstacle2, transform.position, theme4Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme4Obstacle2, transform.position, theme4Obstacle2.transform.rotation);
 			} else if (theme == 5) {
-				dummy = (GameObject)Instantiate(theme5Obstacle2, transform.position, theme5Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme5Obstacle2, transform.position, theme5Obstacle2.transform.rotation);
 			} else if (theme == 6) {
-				dummy = (GameObject)Instantiate(theme6Obstacle2, transform.position, theme6Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme6Obstacle2, transform.position, theme6Obstacle2.transform.rotation);
 			} else if (theme == 7) {
-				dummy = (GameObject)Instantiate(theme7Obstacle2, transform.position, theme7Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme7Obstacle2, transform.position, theme7Obstacle2.transform.rotation);
 			} else if (theme == 8) {
-				dummy = (GameObject)Instantiate(theme8Obstacle2, transform.position, theme8Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme8Obstacle2, transform.position, theme8Obstacle2.transform.rotation);
 			} else if (theme == 9) {
-				dummy = (GameObject)Instantiate(theme9Obstacle2, transform.position, theme9Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme9Obstacle2, transform.position, theme9Obstacle2.transform.rotation);
 			} else if (theme == 10) {
-				dummy = (GameObject)Instantiate(theme10Obstacle2, transform.position, theme10Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme10Obstacle2, transform.position, theme10Obstacle2.transform.rotation);
 			} else if (theme == 11) {
-				dummy = (GameObject)Instantiate(theme11Obstacle2, transform.position, theme11Obstacle2.transform.rotation);
+				newModel = (GameObject)Instantiate(theme11Obstacle2, transform.position, theme11Obstacle2.transform.rotation);
 			}
 		}
 		
 		// The new model is parented and centred on this object, then replaces the old model
 		// reference.
-		dummy.transform.parent = this.gameObject.transform;
-		dummy.transform.localPosition = Vector3.zero;
+		newModel.transform.parent = this.gameObject.transform;
+		newModel.transform.localPosition = Vector3.zero;
 		
 		Destroy (model);
-		model = dummy;
+		model = newModel;
 	}
 	
 	void HideModel(){

@@ -7,7 +7,7 @@ public class MonsterJumpSwitchBlock : MonoBehaviour {
 	/// <summary>
 	/// Forwards bridge registration to the switch that reveals them.
 	/// </summary>
-	void AddBridge(GameObject temp){
-		checkPress.SendMessage ("AddBridge", temp);
+	void AddBridge(GameObject bridge){
+		checkPress.SendMessage ("AddBridge", bridge);
 	}
 }

@@ -20,7 +20,7 @@ public class MonsterJumpSwitchCheckPress : MonoBehaviour {
 		}
 	}
 	
-	void AddBridge(GameObject temp){
-		bridges.Add (temp);
+	void AddBridge(GameObject bridge){
+		bridges.Add (bridge);
 	}
 }

@@ -84,9 +84,9 @@ public class PlayerSelectMonster : MonoBehaviour
         }
         else
         {
-            Vector3 moveFly = transform.position;
-            moveFly.y = 0.95f;
-            gameObject.transform.position = Vector3.Lerp(transform.position, moveFly, Time.deltaTime * 10f);
+            Vector3 moveWalk = transform.position;
+            moveWalk.y = 0.95f;
+            gameObject.transform.position = Vector3.Lerp(transform.position, moveWalk, Time.deltaTime * 10f);
             nowMonster.gameObject.SendMessage("SetOnWalk");            
         }
     }

@@ -9,10 +9,10 @@ public class Remover : MonoBehaviour
     {
         if(col.tag== "Block")
         {
-            GameObject temp = col.gameObject;
+            GameObject block = col.gameObject;
             // Needs a Rigidbody on every Block, or GetComponent returns null here.
-            temp.GetComponent<Rigidbody>().isKinematic = false;
-            Destroy(temp,2f);
+            block.GetComponent<Rigidbody>().isKinematic = false;
+            Destroy(block,2f);
         }
     }
 }
