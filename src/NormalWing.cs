@@ -69,10 +69,9 @@ public class NormalWing : MonoBehaviour {
 	void OnWalk()
 	{
 		
-		Quaternion tempStartAngle = startAngle;
-		if(Quaternion.Angle(transform.rotation,tempStartAngle) > 0)
+		if(Quaternion.Angle(transform.rotation,startAngle) > 0)
 		{
-			transform.rotation = Quaternion.Slerp(transform.rotation, tempStartAngle,Time.deltaTime * speed);
+			transform.rotation = Quaternion.Slerp(transform.rotation, startAngle,Time.deltaTime * speed);
 		}
 		
 		
