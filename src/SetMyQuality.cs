@@ -19,8 +19,7 @@ public class SetMyQuality : MonoBehaviour {
             QualitySettings.shadowCascades = 2;
             QualitySettings.shadowDistance = 70.0f;
         }
-        // -1 keeps the screen from dimming during play.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 	
 	void Update () {
